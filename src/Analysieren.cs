@@ -1075,7 +1075,7 @@ namespace Wortanalyse
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
-                n = textbox1Text.Length - 7;
+                n = textbox1Text.Length - 6;
                 for (z = 0; z < n; z++)
                 {
 
