@@ -25,14 +25,14 @@ namespace Wortanalyse.Tests
             if (fenster != null) fenster.Dispose();
         }
 
-        static void Sql(string befehl, params object[] werte)
+        static object Sql(string befehl, params object[] werte)
         {
             using (var verbindung = new MySqlConnection(Verbindung))
             {
                 verbindung.Open();
                 var cmd = new MySqlCommand(befehl, verbindung);
                 for (int i = 0; i < werte.Length; i++) cmd.Parameters.AddWithValue("@p" + i, werte[i]);
-                cmd.ExecuteNonQuery();
+                return cmd.ExecuteScalar();
             }
         }
 
@@ -44,13 +44,7 @@ namespace Wortanalyse.Tests
 
         static string Feld(string spalte, string wort)
         {
-            using (var verbindung = new MySqlConnection(Verbindung))
-            {
-                verbindung.Open();
-                var cmd = new MySqlCommand("SELECT " + spalte + " FROM wortanalysieren WHERE Wort = @p0;", verbindung);
-                cmd.Parameters.AddWithValue("@p0", wort);
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
+            return Convert.ToString(Sql("SELECT " + spalte + " FROM wortanalysieren WHERE Wort = @p0;", wort));
         }
 
         // Führt die Aktion aus, schließt jede Meldung "Fehler" und sagt, ob eine kam.
