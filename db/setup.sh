@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Startet Debians MariaDB (ohne systemd), gibt root@localhost das Passwort der Verbindungszeichenfolge
+# Startet Debians MariaDB (ohne systemd), gibt root@localhost das Passwort der Verbindungszeichenfolge in src/App.config
 # und legt die Datenbank herbar_digital an, wenn sie fehlt.
 set -euo pipefail
 if ! mariadb -uroot -e 'select 1' >/dev/null 2>&1; then

@@ -60,7 +60,7 @@ namespace Wortanalyse
             InitializeComponent();
             dBTabelle = "wortanalysieren";
             datenBank = "herbar_digital";
-            dBParameter = "Database=herbar_digital;Data Source=localhost;User Id=root;Password=PASSWORD";
+            dBParameter = System.Configuration.ConfigurationManager.ConnectionStrings[datenBank].ConnectionString;
             connection = new MySqlConnection(dBParameter);
            
                 suchen();
@@ -1565,13 +1565,13 @@ namespace Wortanalyse
                 countrow = dataGridView1.RowCount - 1;
                 for (i = 0; i < countrow; i++) // eins abziehen fuer die letzte Reihe, wo nur 0 ist
                 {
-                    bool status = Convert.ToBoolean(dataGridView1.Rows[i].Cells[9].Value.ToString()); //false=Wort
+                    bool status = Convert.ToBoolean(dataGridView1.Rows[i].Cells["Ueberpruefen"].Value.ToString()); //false=Wort
 
                     selected = dataGridView1.Rows[i].Cells[1].Value.ToString();
                     selected1 = dataGridView1.Rows[i].Cells[0].Value.ToString();
                     selected2 = dataGridView1.Rows[i].Cells[3].Value.ToString(); //Y(UntenRechts)
                     selected3 = dataGridView1.Rows[i].Cells[4].Value.ToString(); //Y(ObenLinks)
-                    selected8 = dataGridView1.Rows[i].Cells[8].Value.ToString(); //Nummer
+                    selected8 = dataGridView1.Rows[i].Cells["Nummer"].Value.ToString(); //Nummer
                     Hoehe_Y = Convert.ToDouble(selected2) - Convert.ToDouble(selected3);
                     if (status == false)
                     {
@@ -1674,7 +1674,7 @@ namespace Wortanalyse
                         #region Etikett
                         if (i < ((countrow) - 1))
                         {
-                            rowcount = rowcount + 1;
+                            rowcount = i + 1;
                             selected9 = dataGridView1.Rows[rowcount].Cells[3].Value.ToString(); //Y(UntenRechts)
 
                             Breite3_X = Hoehe_Y * (0.25);
@@ -1721,7 +1721,7 @@ namespace Wortanalyse
                         }
                         else
                         {
-                            rowcount = rowcount + 1;
+                            rowcount = i + 1;
                             selected9 = dataGridView1.Rows[rowcount - 1].Cells[3].Value.ToString(); //Y(UntenRechts)
                             Breite3_X = Hoehe_Y * (0.25);
                             Breite_left = Convert.ToDouble(selected2) - Breite3_X;
@@ -2021,6 +2021,8 @@ namespace Wortanalyse
             catch (Exception ex2)
             {
                 ex = ex2;
+                bindingNavigator1.BindingSource = null;
+                dataGridView1.DataSource = null;
                 MessageBox.Show(ex.Message, "Fehler");
             }
         }
@@ -2037,11 +2039,12 @@ namespace Wortanalyse
             for (i = 0; i < countrow; i++) // eins abziehen fuer die letzte Reihe, wo nur 0 ist
             {
                 wertUpdate = dataGridView1.Rows[i].Cells[2].Value.ToString();
-                Update = "UPDATE " + dBTabelle + " SET Abkuerzung = true WHERE Nummer = @nummer;";
+                Update = "UPDATE " + dBTabelle + " SET Abkuerzung = true WHERE Nummer = @nummer and Bildquelle = @bildquelle;";
                 if (Update.Length > 0)
                 {
                     Abkuerzung = new MySqlCommand(Update);
                     Abkuerzung.Parameters.AddWithValue("@nummer", wertUpdate);
+                    Abkuerzung.Parameters.AddWithValue("@bildquelle", dataGridView1.Rows[i].Cells[0].Value.ToString());
                     Abkuerzung.Connection = connection;
                     connection.Open();
                     Abkuerzung.ExecuteNonQuery();
@@ -2067,11 +2070,12 @@ namespace Wortanalyse
             for (i = 0; i < countrow; i++) // eins abziehen fuer die letzte Reihe, wo nur 0 ist
             {
                 wertUpdate = dataGridView1.Rows[i].Cells[2].Value.ToString();
-                Update = "UPDATE " + dBTabelle + " SET Land = true WHERE Nummer = @nummer;";
+                Update = "UPDATE " + dBTabelle + " SET Land = true WHERE Nummer = @nummer and Bildquelle = @bildquelle;";
                 if (Update.Length > 0)
                 {
                     Land = new MySqlCommand(Update);
                     Land.Parameters.AddWithValue("@nummer", wertUpdate);
+                    Land.Parameters.AddWithValue("@bildquelle", dataGridView1.Rows[i].Cells[0].Value.ToString());
                     Land.Connection = connection;
                     connection.Open();
                     Land.ExecuteNonQuery();
@@ -2096,11 +2100,12 @@ namespace Wortanalyse
             for (i = 0; i < countrow; i++) // eins abziehen fuer die letzte Reihe, wo nur 0 ist
             {
                 wertUpdate = dataGridView1.Rows[i].Cells[2].Value.ToString();
-                Update = "UPDATE " + dBTabelle + " SET Pflanze = true WHERE Nummer = @nummer;";
+                Update = "UPDATE " + dBTabelle + " SET Pflanze = true WHERE Nummer = @nummer and Bildquelle = @bildquelle;";
                 if (Update.Length > 0)
                 {
                     pflanzen = new MySqlCommand(Update);
                     pflanzen.Parameters.AddWithValue("@nummer", wertUpdate);
+                    pflanzen.Parameters.AddWithValue("@bildquelle", dataGridView1.Rows[i].Cells[0].Value.ToString());
                     pflanzen.Connection = connection;
                     connection.Open();
                     pflanzen.ExecuteNonQuery();

@@ -224,6 +224,7 @@ namespace Wortanalyse.Tests
         [Fact]
         public void Feststellung_von_Wortart_setzt_die_Merkmale_des_gezeigten_Bildes()
         {
+            Wort("W.jpg", "alt", 100, 20, 200, 60, ueberprueft: true); // geprüft und übersprungen: Nachbar bleibt die nächste Zeile
             Wort("W.jpg", "Quercus", 100, 100, 300, 150);
             Wort("W.jpg", "robur", 320, 105, 420, 155);
             Wort("W.jpg", "Flora", 100, 210, 300, 300);
