@@ -12,7 +12,7 @@ namespace Wortanalyse.Tests
     // Jeder Test legt seine Zeilen in herbar_digital an und bedient das Fenster wie ein Benutzer.
     public class AnalysierenTests : IDisposable
     {
-        const string Verbindung = "Database=herbar_digital;Data Source=localhost;User Id=root;Password=PASSWORD";
+        static readonly string Verbindung = System.Configuration.ConfigurationManager.ConnectionStrings["herbar_digital"].ConnectionString;
         Analysieren fenster;
 
         public AnalysierenTests()
