@@ -451,9 +451,6 @@ namespace Wortanalyse
             MySqlDataAdapter dataAdapter = null;
             string sqlBefehl = null;
 
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 sqlBefehl = "SELECT Bildquelle, Wort, Y(UntenRechts)-Y(ObenLinks) AS Hoehe_Y,"
@@ -496,9 +493,6 @@ namespace Wortanalyse
             Exception ex = null;
             MySqlDataAdapter dataAdapter2 = null;
 
-            dataAdapter2 = null;
-            bs = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
@@ -569,9 +563,6 @@ namespace Wortanalyse
             Exception ex = null;
             MySqlDataAdapter dataAdapter2 = null;
 
-            dataAdapter2 = null;
-            bs = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
@@ -636,9 +627,6 @@ namespace Wortanalyse
             string str;
             Exception ex = null;
             MySqlDataAdapter dataAdapter2 = null;
-            dataAdapter2 = null;
-            bs = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
@@ -692,9 +680,6 @@ namespace Wortanalyse
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             string sqlBefehl = null;
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 sqlBefehl = "SELECT Bildquelle, Wort, Y(UntenRechts)-Y(ObenLinks) as Hoehe_Y, "
@@ -733,9 +718,6 @@ namespace Wortanalyse
             string sqlBefehl;
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
@@ -796,9 +778,6 @@ namespace Wortanalyse
             string orWort = " or Wort like ";
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
@@ -883,9 +862,6 @@ namespace Wortanalyse
             string totalWortnochmits = " and Wort like ";
             string anotherWortnochmits = " or Wort like ";
             MySqlDataAdapter dataAdapter = null;
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
@@ -977,9 +953,6 @@ namespace Wortanalyse
             string orWorttext2 = " and Wort like ";
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
@@ -1069,9 +1042,6 @@ namespace Wortanalyse
             string orWorttext2 = " or Wort like ";
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
@@ -1167,9 +1137,6 @@ namespace Wortanalyse
             string orWorttext2 = " or Wort like ";
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text.Replace("\"", "").Replace("\\", "");
@@ -1313,7 +1280,6 @@ namespace Wortanalyse
             int anzahl;
             Exception ex = null;
             string textbox1Text = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text;
@@ -1340,7 +1306,6 @@ namespace Wortanalyse
             int lengthvun;
             Exception ex = null;
             string textbox1Text = null;
-            ex = null;
             try
             {
                 textbox1Text = textBox1.Text;
@@ -1431,9 +1396,6 @@ namespace Wortanalyse
             MySqlDataAdapter dataAdapter = null;
             string sqlBefehl = null;
 
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 sqlBefehl = "SELECT Bildquelle, Wort, Y(UntenRechts)-Y(ObenLinks) as Hoehe_Y, "
@@ -1794,9 +1756,6 @@ namespace Wortanalyse
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             string sqlBefehl = null;
-            dataAdapter = null;
-            bs = null;
-            ex = null;
 
             try
             {
@@ -1853,9 +1812,6 @@ namespace Wortanalyse
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             string sqlBefehl = null;
-            dataAdapter = null;
-            bs = null;
-            ex = null;
             try
             {
                 sqlBefehl = "SELECT distinct Bildquelle, Wort, Nummer, Wortart, Y(UntenRechts), Y(ObenLinks), X(UntenRechts), "
@@ -1885,8 +1841,6 @@ namespace Wortanalyse
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             string sqlBefehl = null;
-            dataAdapter = null;
-            ex = null;
             try
             {
                 sqlBefehl = "SELECT land.Name FROM land ORDER BY Name;";
@@ -1912,8 +1866,6 @@ namespace Wortanalyse
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             string sqlBefehl = null;
-            dataAdapter = null;
-            ex = null;
             try
             {
                 sqlBefehl = "SELECT pflanzen.PflanzenName FROM pflanzen ORDER BY PflanzenName;";
@@ -1936,8 +1888,6 @@ namespace Wortanalyse
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             string sqlBefehl = null;
-            dataAdapter = null;
-            ex = null;
 
             try
             {
@@ -1971,10 +1921,7 @@ namespace Wortanalyse
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             string sqlBefehl = null;
-            dataAdapter = null;
-            bs = null;
 
-            ex = null;
 
             try
             {
@@ -2128,11 +2075,7 @@ namespace Wortanalyse
             string sqlBefehl = null;
             MySqlDataAdapter dataAdapter2 = null;
             string sqlBefehl2 = null;
-            dataAdapter2 = null;
 
-            dataAdapter = null;
-            bs = null;
-            ex = null;
 
             try
             {
