@@ -714,7 +714,6 @@ namespace Wortanalyse
             string query = null;
             string text;
             string sql = null;
-            string sql11 = null;
             string sqlBefehl;
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
@@ -730,8 +729,7 @@ namespace Wortanalyse
                     query = query.Insert(3, text);
                     query = query.Insert(0, "\"");
                     sql = sql + query + " or Wort like ";
-                    sql11 = textbox1Text.Remove(0, 1);
-                    textbox1Text = sql11;
+                    textbox1Text = textbox1Text.Remove(0, 1);
                 }
                
                 lengthTotal = n + 1;
@@ -771,8 +769,6 @@ namespace Wortanalyse
             string query2 = null;
             string query3 = null;
             string query4 = null;
-            string sql10 = null;
-            string sqlx;
             string sql = null;
             string sqlBefehl;
             string orWort = " or Wort like ";
@@ -806,14 +802,12 @@ namespace Wortanalyse
                             orWort = " or Wort like ";
                             query4 = query3 + orWort;
                         }
-                        sql10 = query.Remove(0, 1);
-                        query = sql10;
+                        query = query.Remove(0, 1);
                     }
 
                     sql = sql + query2 + query4;
 
-                    sqlx = textbox1Text.Remove(0, 1);
-                    textbox1Text = sqlx;
+                    textbox1Text = textbox1Text.Remove(0, 1);
                 }
                
                 lengthTotal = n;
@@ -854,8 +848,6 @@ namespace Wortanalyse
             string query3 = null;
             string query4 = null;
             string query5 = null;
-            string sql10 = null;
-            string sqlx;
             string sql = null;
             string sqlBefehl;
             Exception ex = null;
@@ -895,15 +887,13 @@ namespace Wortanalyse
                             default: Console.WriteLine("Keine Angabe");
                                 break;
                         }
-                        sql10 = query.Remove(0, 1);
-                        query = sql10;
+                        query = query.Remove(0, 1);
                     }
 
 
                     sql = sql + query2 + query4 + query5;
 
-                    sqlx = textbox1Text.Remove(0, 1);
-                    textbox1Text = sqlx;
+                    textbox1Text = textbox1Text.Remove(0, 1);
                 }
                
                 lengthTotal = n;
@@ -947,7 +937,6 @@ namespace Wortanalyse
             string query4 = null;
             string query5 = null;
             string query6 = null;
-            string sql10 = null;
             string sql = null;
             string andWortnochmits = " or Wort like ";
             string orWorttext2 = " and Wort like ";
@@ -987,14 +976,12 @@ namespace Wortanalyse
                                 break;
                         }
 
-                        sql10 = query.Remove(0, 1);
-                        query = sql10;
+                        query = query.Remove(0, 1);
                     }
 
                     sql = sql + query2 + query4 + query5 + query6;
 
-                    text = textbox1Text.Remove(0, 1);
-                    textbox1Text = text;
+                    textbox1Text = textbox1Text.Remove(0, 1);
                 }
                
                 lengthTotal = n;
@@ -1036,7 +1023,6 @@ namespace Wortanalyse
             string query5 = null;
             string query6 = null;
             string query7 = null;
-            string sql10 = null;
             string sql = null;
             string andWortnochmits = " and Wort like ";
             string orWorttext2 = " or Wort like ";
@@ -1081,14 +1067,12 @@ namespace Wortanalyse
                             default: Console.WriteLine("Keine Angabe");
                                 break;
                         }
-                        sql10 = query.Remove(0, 1);
-                        query = sql10;
+                        query = query.Remove(0, 1);
                     }
 
                     sql = sql + query2 + query4 + query5 + query6 + query7;
 
-                    text = textbox1Text.Remove(0, 1);
-                    textbox1Text = text;
+                    textbox1Text = textbox1Text.Remove(0, 1);
                 }
                 
                 lengthTotal = n;
@@ -1129,7 +1113,6 @@ namespace Wortanalyse
             string query4 = null;
             string query5 = null;
             string query6 = null;
-            string sql10 = null;
             string query7 = null;
             string query8 = null;
             string sql = null;
@@ -1183,15 +1166,13 @@ namespace Wortanalyse
                             default: Console.WriteLine("Keine Angabe");
                                 break;
                         }
-                        sql10 = query.Remove(0, 1);
-                        query = sql10;
+                        query = query.Remove(0, 1);
                     }
 
                     sql = sql + query2;
                     sql = sql + query4 + query5 + query6 + query7 + query8;
 
-                    text = textbox1Text.Remove(0, 1);
-                    textbox1Text = text;
+                    textbox1Text = textbox1Text.Remove(0, 1);
                 }
                
                 lengthTotal = n;
@@ -1546,8 +1527,7 @@ namespace Wortanalyse
                         {
                             remWort = selected.Substring(0, 1);
                             ArrayListWort.Add(remWort);
-                            sqlIns = selected.Remove(0, 1);
-                            selected = sqlIns;
+                            selected = selected.Remove(0, 1);
                         }
                         Satzzeichen = new string[] { "!", "´", "€", ".", ",", "-", "+", "_", "|", "@", "#", "*", "~", "§", "[", "]", "{", "}", ";", ":", " ", "$", "%", "&", "/", "\\", "\"", ")", "=", "?" };
                         count = 0;
