@@ -771,6 +771,7 @@ namespace Wortanalyse
             string query4 = null;
             string sql = null;
             string sqlBefehl;
+            string andWort = " and Wort like ";
             string orWort = " or Wort like ";
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
@@ -794,12 +795,10 @@ namespace Wortanalyse
                         query3 = query3.Insert(0, text2);
                         if (a == 1)
                         {
-                            orWort = " and Wort like ";
-                            query2 = query3 + orWort;
+                            query2 = query3 + andWort;
                         }
                         else
                         {
-                            orWort = " or Wort like ";
                             query4 = query3 + orWort;
                         }
                         query = query.Remove(0, 1);
@@ -851,8 +850,8 @@ namespace Wortanalyse
             string sql = null;
             string sqlBefehl;
             Exception ex = null;
-            string totalWortnochmits = " and Wort like ";
-            string anotherWortnochmits = " or Wort like ";
+            string andWort = " and Wort like ";
+            string orWort = " or Wort like ";
             MySqlDataAdapter dataAdapter = null;
             try
             {
@@ -875,14 +874,14 @@ namespace Wortanalyse
                         {
                             case 1:
                                 
-                                query2 = query3 + totalWortnochmits;
+                                query2 = query3 + andWort;
                                 break;
                             case 2:
                               
-                                query4 = query3 + totalWortnochmits;
+                                query4 = query3 + andWort;
                                 break;
                             case 3:
-                                query5 = query3 + anotherWortnochmits;
+                                query5 = query3 + orWort;
                                 break;
                             default: Console.WriteLine("Keine Angabe");
                                 break;
@@ -938,8 +937,8 @@ namespace Wortanalyse
             string query5 = null;
             string query6 = null;
             string sql = null;
-            string andWortnochmits = " or Wort like ";
-            string orWorttext2 = " and Wort like ";
+            string orWort = " or Wort like ";
+            string andWort = " and Wort like ";
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             try
@@ -959,18 +958,18 @@ namespace Wortanalyse
                         switch (a)
                         {
                             case 1:
-                                query2 = query3 + orWorttext2 ;
+                                query2 = query3 + andWort;
                                 break;
                             case 2:
-                                query4 = query3 + orWorttext2;
+                                query4 = query3 + andWort;
                                 break;
                             case 3:
                                 
-                                query5 = query3 + orWorttext2;
+                                query5 = query3 + andWort;
                                 break;
                             case 4:
                                 
-                                query6 = query3 + andWortnochmits;
+                                query6 = query3 + orWort;
                                 break;
                             default: Console.WriteLine("Keine Angabe");
                                 break;
@@ -1024,8 +1023,8 @@ namespace Wortanalyse
             string query6 = null;
             string query7 = null;
             string sql = null;
-            string andWortnochmits = " and Wort like ";
-            string orWorttext2 = " or Wort like ";
+            string andWort = " and Wort like ";
+            string orWort = " or Wort like ";
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             try
@@ -1047,22 +1046,22 @@ namespace Wortanalyse
                         {
                             case 1:
                                
-                                query2 = query3 + andWortnochmits;
+                                query2 = query3 + andWort;
                                 break;
                             case 2:
-                                query4 = query3 + andWortnochmits;
+                                query4 = query3 + andWort;
                                 break;
                             case 3:
                                 
-                                query5 = query3 + andWortnochmits;
+                                query5 = query3 + andWort;
                                 break;
                             case 4:
                                 
-                                query6 = query3 + andWortnochmits;
+                                query6 = query3 + andWort;
                                 break;
                             case 5:
                                 
-                                query7 = query3 + orWorttext2;
+                                query7 = query3 + orWort;
                                 break;
                             default: Console.WriteLine("Keine Angabe");
                                 break;
@@ -1116,8 +1115,8 @@ namespace Wortanalyse
             string query7 = null;
             string query8 = null;
             string sql = null;
-            string andWortnochmits = " and Wort like ";
-            string orWorttext2 = " or Wort like ";
+            string andWort = " and Wort like ";
+            string orWort = " or Wort like ";
             Exception ex = null;
             MySqlDataAdapter dataAdapter = null;
             try
@@ -1139,29 +1138,26 @@ namespace Wortanalyse
                         {
                             case 1:
                                
-                                query2 = query3 + andWortnochmits;
+                                query2 = query3 + andWort;
                                 break;
                             case 2:
                                 
-                                query4 = query3 + andWortnochmits;
+                                query4 = query3 + andWort;
                                 break;
                             case 3:
                                 
-                                query5 = query3 + andWortnochmits;
+                                query5 = query3 + andWort;
                                 break;
                             case 4:
                                 
-                                query6 = query3 + andWortnochmits;
+                                query6 = query3 + andWort;
                                 break;
                             case 5:
                                
-                                query7 = query3 + andWortnochmits;
+                                query7 = query3 + andWort;
                                 break;
                             case 6:
-
-
-                                orWorttext2 = " or Wort like ";
-                                query8 = query3 + orWorttext2;
+                                query8 = query3 + orWort;
                                 break;
                             default: Console.WriteLine("Keine Angabe");
                                 break;
