@@ -1435,9 +1435,9 @@ namespace Wortanalyse
             MySqlCommand cmd8_Ueberschrifte = null;
             MySqlCommand cmd9_etikette = null;
             MySqlCommand cmd10_barcode = null;
-            MySqlCommand cmd11_ueberprufen = null;
+            MySqlCommand cmd11_datumNummer = null;
             MySqlCommand cmd12_ueberprufen = null;
-            string sqlIns = null;
+            string sqlIns_datumNummer = null;
             string sqlIns1 = null;
             string sqlIns2 = null;
             string sqlIns3_falches = null;
@@ -1453,9 +1453,6 @@ namespace Wortanalyse
 
             int j;
 
-            int j11;
-
-            bool doppelPunkt_Zahlen = true;
 
 
 
@@ -1465,10 +1462,10 @@ namespace Wortanalyse
             double Breite_currentRow;
             const int AllowPunkteWert_Minimum = 20;
             const int AllowPunkteWert_Maximum = 80;
-            const int outBreiTotalAllowed_minimum = 2;
-            const int outBreiTotalAllowed_maximum = 3;
+            const int Satzzeichen_minimum = 2;
+            const int Zeichen_minimum = 3;
             const int Allowed_Minimum = 20;
-            const int Allowed_allowed_allowed_Maximum = 100;
+            const int Allowed_Maximum = 100;
             const int Erlaubt_minimum = 120;
             const int Verboten_Minimum = 10;
             const int Verboten_Maximum = 120;
@@ -1528,15 +1525,15 @@ namespace Wortanalyse
                         Satzzeichen = new string[] { "!", "´", "€", ".", ",", "-", "+", "_", "|", "@", "#", "*", "~", "§", "[", "]", "{", "}", ";", ":", " ", "$", "%", "&", "/", "\\", "\"", ")", "=", "?" };
                         count = 0;
                         doppelPunkt = false;
-                        for (j11 = 0; j11 <= 29; j11++)
+                        for (j = 0; j < Satzzeichen.Length; j++)
                         {
-                            if (ArrayListWort.Contains(Satzzeichen[j11]))
+                            if (ArrayListWort.Contains(Satzzeichen[j]))
                             {
                                 count = count + 1;
 
 
                             }
-                            if (count == outBreiTotalAllowed_minimum)
+                            if (count == Satzzeichen_minimum)
                             {
                                 doppelPunkt = true;
                                 break;
@@ -1544,33 +1541,33 @@ namespace Wortanalyse
                         }
                         Zahlen = new string[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" };
                         mit_Zahlen = false;
-                        for (j = 0; j <= 9; j++)
+                        for (j = 0; j < Zahlen.Length; j++)
                         {
                             if (ArrayListWort.Contains(Zahlen[j]))
                             {
                                 count = count + 1;
                             }
-                            if (count == outBreiTotalAllowed_maximum)
+                            if (count == Zeichen_minimum)
                             {
                                 mit_Zahlen = true;
                                 break;
                             }
                         }
                         ArrayListWort.Clear();
-                        if (mit_Zahlen == doppelPunkt_Zahlen)
+                        if (mit_Zahlen)
                         {
 
-                            sqlIns = "UPDATE " + dBTabelle + " SET Datum_Nummer = " + "true" +
+                            sqlIns_datumNummer = "UPDATE " + dBTabelle + " SET Datum_Nummer = " + "true" +
                              " WHERE Nummer = @nummer and Bildquelle = @bildquelle;";
-                            cmd11_ueberprufen = new MySqlCommand(sqlIns);
-                            cmd11_ueberprufen.Parameters.AddWithValue("@nummer", selected8);
-                            cmd11_ueberprufen.Parameters.AddWithValue("@bildquelle", selected1);
-                            cmd11_ueberprufen.Connection = connection;
+                            cmd11_datumNummer = new MySqlCommand(sqlIns_datumNummer);
+                            cmd11_datumNummer.Parameters.AddWithValue("@nummer", selected8);
+                            cmd11_datumNummer.Parameters.AddWithValue("@bildquelle", selected1);
+                            cmd11_datumNummer.Connection = connection;
                             connection.Open();
-                            cmd11_ueberprufen.ExecuteNonQuery();
+                            cmd11_datumNummer.ExecuteNonQuery();
                             connection.Close();
                         }
-                        if ((lengthWort < 3) || ((Hoehe_Y) <= Allowed_Minimum) || ((Hoehe_Y) > Allowed_allowed_allowed_Maximum) || (doppelPunkt == doppelPunkt_Zahlen))
+                        if ((lengthWort < 3) || ((Hoehe_Y) <= Allowed_Minimum) || ((Hoehe_Y) > Allowed_Maximum) || (doppelPunkt))
                         {
                             sqlIns3_falches = "UPDATE " + dBTabelle + " SET Kein_Wort_falschgelesen = " + "true" +
                             " WHERE Nummer = @nummer and Bildquelle = @bildquelle;";
