@@ -551,7 +551,7 @@ namespace Wortanalyse
         {
             int i, pos = 1, endpos;
             BindingSource bs = null;
-            string members = null;
+            string umKette = null;
             int verwendteKette;
             string textbox1Text;
             string text = null;
@@ -570,12 +570,12 @@ namespace Wortanalyse
                 verwendteKette = textbox1Text.Length - 1;
                 for (pos = 1; pos <= verwendteKette; pos++)
                 {
-                    members = members + "_";
+                    umKette = umKette + "_";
                 }
                 for (i = 0; i <= verwendteKette; i++)
                 {
                     query = textbox1Text.Substring(i, 1);
-                    sqlBefehl2 = members.Insert(i, query);
+                    sqlBefehl2 = umKette.Insert(i, query);
                     text = "\"";
                     
                     string sqlBefehl3 = " and Wort like ";
