@@ -1425,9 +1425,9 @@ namespace Wortanalyse
             double average;
             int count;
             double oben1;
-            double Breite3_X;
-            double Breite_left;
-            double Breite_right;
+            double Toleranz_Y;
+            double Y_minimum;
+            double Y_maximum;
             double Hoehe_Y;
 
             MySqlCommand cmd = null;
@@ -1612,10 +1612,10 @@ namespace Wortanalyse
                             rowcount = i + 1;
                             selected9 = dataGridView1.Rows[rowcount].Cells[3].Value.ToString(); //Y(UntenRechts)
 
-                            Breite3_X = Hoehe_Y * (0.25);
-                            Breite_left = Convert.ToDouble(selected2) - Breite3_X;
-                            Breite_right = Convert.ToDouble(selected2) + Breite3_X;
-                            if ((Breite_right > Convert.ToDouble(selected9)) && (Breite_left < Convert.ToDouble(selected9)))
+                            Toleranz_Y = Hoehe_Y * (0.25);
+                            Y_minimum = Convert.ToDouble(selected2) - Toleranz_Y;
+                            Y_maximum = Convert.ToDouble(selected2) + Toleranz_Y;
+                            if ((Y_maximum > Convert.ToDouble(selected9)) && (Y_minimum < Convert.ToDouble(selected9)))
                             {
                                 selected7 = dataGridView1.Rows[i].Cells[5].Value.ToString(); //X(UntenRechts)
                                 selected10 = dataGridView1.Rows[i + 1].Cells[6].Value.ToString(); //X(ObenLinks)
@@ -1658,10 +1658,10 @@ namespace Wortanalyse
                         {
                             rowcount = i + 1;
                             selected9 = dataGridView1.Rows[rowcount - 1].Cells[3].Value.ToString(); //Y(UntenRechts)
-                            Breite3_X = Hoehe_Y * (0.25);
-                            Breite_left = Convert.ToDouble(selected2) - Breite3_X;
-                            Breite_right = Convert.ToDouble(selected2) + Breite3_X;
-                            if ((Breite_right > Convert.ToDouble(selected9)) && (Breite_left < Convert.ToDouble(selected9)))
+                            Toleranz_Y = Hoehe_Y * (0.25);
+                            Y_minimum = Convert.ToDouble(selected2) - Toleranz_Y;
+                            Y_maximum = Convert.ToDouble(selected2) + Toleranz_Y;
+                            if ((Y_maximum > Convert.ToDouble(selected9)) && (Y_minimum < Convert.ToDouble(selected9)))
                             {
                                 selected7 = dataGridView1.Rows[i].Cells[5].Value.ToString(); //X(UntenRechts)
                                 selected10 = dataGridView1.Rows[i].Cells[6].Value.ToString(); //X(ObenLinks)
